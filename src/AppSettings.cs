@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AppSettings
+{
+    public enum GameModeEnum { eNormalMode, eFastMode, eSlowMode }
+}
