@@ -1,5 +1,5 @@
 // The Unity host's part: builds the scene the editor would hold, makes the engine's
-// calls and takes the player's steps from typed lines.
+// calls and takes typed steps.
 using System;
 using System.Linq;
 using UnityEngine;

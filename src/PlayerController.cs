@@ -138,7 +138,7 @@ public class PlayerController : MonoBehaviour
             //Check if the highest local score has been already uploaded
             if (!gPlayScoreUpdated)
             {
-                UpdateGPlayScoreTable(score);
+                UpdateGPlayScoreTable(playerProgress.highestScore);
             }
     }
 
