@@ -46,10 +46,10 @@ public class GameTests
         string output = Play("highestScore=1", "pick\npick\nfall\ncontinue\nfall\nrestart");
         Assert.Contains("LEADERBOARD_ID_PLACEHOLDER = 2", output);
         Assert.Single(Regex.Matches(output, "LEADERBOARD_ID"));
-        Assert.Contains("= 3", Play("highestScore=3", "fall"));
         Assert.Contains("GAME OVER\nscore: 2\nHigh Score: 2", output);
         Assert.Contains("ball at (0.00, 1.30, 0.00) moving (0.00, 0.00, 0.00), ground 0 0 0 0 0 0 0 0 0\nScore", output);
         Assert.Contains("Score: 0, 5 pickups, ball at (0.00, 2.00, 0.00) moving (0.00, 0.00, 0.00), ground 0 0 0 0 0 0 0 0 0", output);
+        Assert.Contains("= 3", Play("highestScore=3", "fall"));
     }
 
     [Fact]
