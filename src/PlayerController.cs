@@ -147,7 +147,7 @@ public class PlayerController : MonoBehaviour
         UpdateScore(count);
     }
 
-        void UpdateAchievments()
+        void UpdateAchievements()
         {
 //Call if for android or ios build only
 #if UNITY_ANDROID || UNITY_IPHONE
@@ -225,7 +225,7 @@ public class PlayerController : MonoBehaviour
             count += 1;
             updateCountText();
 
-            UpdateAchievments();
+            UpdateAchievements();
 
             if (count % 5 == 0)
             {
